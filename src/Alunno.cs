@@ -128,9 +128,7 @@ namespace SimulazioneVerificaFile
 
         public override string ToString()
         {
-            // Field order differs from the one the line constructor reads, with names before the
-            // ID.
-            return $"{AnnoCorso};{Sezione};{Indirizzo};{Nome};{Cognome};{Matricola};{DataNascita};{LuogoNascita}";
+            return $"{AnnoCorso};{Sezione};{Indirizzo};{Matricola};{Nome};{Cognome};{DataNascita};{LuogoNascita}";
         }
 
         public  string Info()
