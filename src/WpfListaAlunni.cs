@@ -20,7 +20,7 @@ namespace SimulazioneVerificaFile
             try
             {
                 string riga;
-                System.IO.StreamReader sr = new System.IO.StreamReader(nomeFile);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(nomeFile);
                 // One record per line; the first line that fails validation stops the loading and
                 // the rest of the file is not read.
                 while((riga = sr.ReadLine()) != null)

@@ -32,6 +32,8 @@ namespace SimulazioneVerificaFile
             File.WriteAllText(file, rossi + "\n3;B;Informatica;1235;Luca;Bianchi;2008-09-03\n");
             Exception err = Assert.ThrowsAny<Exception>(() => new WpfListaAlunni(file));
             Assert.Equal("Alunno: Costruttore - Numero campi errato", err.Message);
+            // The file is closed after the failed load.
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
 
         [Theory]
