@@ -43,10 +43,10 @@ namespace SimulazioneVerificaFile
         {
             List<string> elencoindirizzi = new List<string>();
             elencoindirizzi.Clear();
-            foreach (var doneAlunno in tuttiGliAlunni)
+            foreach (var alunno in tuttiGliAlunni)
             {
-                if(!elencoindirizzi.Exists(x=> x.Equals(doneAlunno.Indirizzo)))
-                  elencoindirizzi.Add(doneAlunno.Indirizzo);
+                if(!elencoindirizzi.Exists(x=> x.Equals(alunno.Indirizzo)))
+                  elencoindirizzi.Add(alunno.Indirizzo);
             }
             return elencoindirizzi;
         }
@@ -60,12 +60,12 @@ namespace SimulazioneVerificaFile
             List<string> elencoclassi = new List<string>();
             elencoclassi.Clear();
 
-            foreach (var doneAlunno in tuttiGliAlunni)
+            foreach (var alunno in tuttiGliAlunni)
             {
-                if(doneAlunno.Indirizzo.Equals(indirizzo))
+                if(alunno.Indirizzo.Equals(indirizzo))
                 {
-                    if (!elencoclassi.Exists(x => x.Equals(doneAlunno.Classe)))
-                        elencoclassi.Add(doneAlunno.Classe);
+                    if (!elencoclassi.Exists(x => x.Equals(alunno.Classe)))
+                        elencoclassi.Add(alunno.Classe);
                 }
             }
             return elencoclassi;
@@ -80,10 +80,10 @@ namespace SimulazioneVerificaFile
             List<string> elencoalunni = new List<string>();
             elencoalunni.Clear();
 
-            foreach (var doneAlunno in tuttiGliAlunni)
+            foreach (var alunno in tuttiGliAlunni)
             {
-                if(doneAlunno.Indirizzo.Equals(indirizzo) && doneAlunno.Classe.Equals(classe))
-                        elencoalunni.Add(doneAlunno.NominativoCompleto);
+                if(alunno.Indirizzo.Equals(indirizzo) && alunno.Classe.Equals(classe))
+                        elencoalunni.Add(alunno.NominativoCompleto);
             }
             return elencoalunni;
         }
